@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class btnSplash : MonoBehaviour {
+public void OnClick() {
+	Application.LoadLevel(1);
+}
+}
