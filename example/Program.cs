@@ -44,6 +44,7 @@ for (int lap = 1; ; lap++)
     Frames(1);
     Show("the player and the others pass it, then the checkpoint", "Place");
 }
+// The result shows after the win sound's 0.4 second wait; lblPlacement starts a frame later.
 Frames(2, 0.25f);
 Frames(1);
 Show("race over: AI-1 and AI-2 finished first", "Placement", "Prize");

@@ -25,11 +25,17 @@ public class GameTests
         Pass(car, "CheckPoint");
     }
 
-    static void Finish(int aiCarsAhead)
+    // The first AI cars finish their four laps; the player is one start-flag pass from the end.
+    static void LastLap(int aiCarsAhead)
     {
         for (int car = 1; car <= aiCarsAhead; car++)
             for (int lap = 0; lap < 4; lap++) Lap("AI-" + car);
         for (int lap = 0; lap < 3; lap++) Lap("Player");
+    }
+
+    // The race ends on this pass; the result shows after the win sound's 0.4 second wait.
+    static void Finish()
+    {
         Pass("Player", "StartFlag");
         Frames(2, 0.25f);
     }
@@ -203,18 +209,12 @@ public class GameTests
         Load(2);
         PlayerPrefs.SetInt("Money", 100);
         RaceStarted();
-        for (int lap = 0; lap < 4; lap++)
-        {
-            Lap("AI-1");
-            Lap("AI-2");
-        }
-        for (int lap = 0; lap < 3; lap++) Lap("Player");
+        LastLap(2);
         Frames(1);
         Assert.Equal("3/3", Text("Lap"));
         Assert.False(Obj("Panel - Race Over").active);
 
-        Pass("Player", "StartFlag");
-        Frames(2, 0.25f);
+        Finish();
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(("3rd", "$300", 400), (Text("Placement"), Text("Prize"), PlayerPrefs.GetInt("Money")));
         Assert.True(Obj("Panel - Race Over").active);
@@ -234,7 +234,8 @@ public class GameTests
     {
         Load(2);
         RaceStarted();
-        Finish(aiCarsAhead);
+        LastLap(aiCarsAhead);
+        Finish();
         Assert.Equal((place, prize), (Text("Placement"), Text("Prize")));
     }
 
