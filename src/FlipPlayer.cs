@@ -4,14 +4,13 @@ using UnityEngine;
 public class FlipPlayer : MonoBehaviour {
 public void Update () {
 
-   // This compares the raw quaternion component, which stays within -1 to 1, so these bounds are
-   // never reached.
-   if (gameObject.transform.localRotation.z >= 110 
-   || gameObject.transform.localRotation.z <= -110) {
+   // The roll runs from 0 to 360, so a roll past 110 degrees either way lies from 110 to 250.
+   if (gameObject.transform.localEulerAngles.z >= 110 
+   && gameObject.transform.localEulerAngles.z <= 250) {
       int zero = 0;
-      Quaternion flip = gameObject.transform.localRotation;
+      Vector3 flip = gameObject.transform.localEulerAngles;
       flip.z = zero;
-      gameObject.transform.localRotation = flip;
+      gameObject.transform.localEulerAngles = flip;
        }
 }
 }

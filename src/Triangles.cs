@@ -14,6 +14,9 @@ public class Triangles : MonoBehaviour
     [NonSerialized]
     public static int currentTris = 0;
 
+    [NonSerialized]
+    public static int currentWidth = 0;
+
 	static Triangles()
 	{
 		
@@ -54,8 +57,8 @@ public class Triangles : MonoBehaviour
 	
 	public static Mesh[] GetMeshes(int totalWidth, int totalHeight)
 	{
-		// The cache is keyed on the product width*height alone.
-		if (HasMeshes() && (currentTris == totalWidth * totalHeight))
+		// The cache is keyed on the width and the cell count, and so on the grid's layout.
+		if (HasMeshes() && (currentTris == totalWidth * totalHeight) && (currentWidth == totalWidth))
 		{
 			return meshes;
 		}
@@ -64,8 +67,10 @@ public class Triangles : MonoBehaviour
 		var maxTrisPerMesh = 21666;
 		var triCount = totalWidth * totalHeight;
 		currentTris = triCount;
+		currentWidth = totalWidth;
 		// Example: 100x500 gives 50000 triangles, so 3 meshes of 21666, 21666 and 6668.
 		var arraySize = Mathf.CeilToInt((1f * triCount) / (1f * maxTrisPerMesh));
+		Cleanup();
 		meshes = new Mesh[arraySize];
 		int localTriOffset = 0;
 		int i = 0;

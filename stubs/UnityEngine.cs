@@ -85,6 +85,21 @@ namespace UnityEngine
         public Transform parent;
 
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
+
+        // The angles of localRotation about x, y and z, each from 0 to 360 as the engine gives them.
+        public Vector3 localEulerAngles
+        {
+            get
+            {
+                var q = localRotation;
+                return new Vector3(Degrees(MathF.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+                                   Degrees(MathF.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+                                   Degrees(MathF.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+            }
+            set { localRotation = Quaternion.Euler(value); }
+        }
+
+        static float Degrees(float radians) { return (radians * 180 / MathF.PI + 360) % 360; }
     }
 
     public class Behaviour : Component

@@ -315,6 +315,21 @@ public class GameTests
     }
 
     [Fact]
+    public void ACarRolledPast110DegreesIsRightedAndALesserTiltIsLeft()
+    {
+        Load(2);
+        RaceStarted();
+        var car = Obj("Player").transform;
+        car.Rotate(new Vector3(0, 90, 150));
+        Frames(1);
+        Assert.Equal(0f, car.localEulerAngles.z, 2);
+        Assert.Equal(90f, car.localEulerAngles.y, 2);
+        car.Rotate(new Vector3(0, 0, -30));
+        Frames(1);
+        Assert.Equal(330f, car.localEulerAngles.z, 2);
+    }
+
+    [Fact]
     public void ScreenEffectGridIsSplitIntoMeshesOfAtMost21666Triangles()
     {
         Triangles.Cleanup();
@@ -327,10 +342,14 @@ public class GameTests
     {
         Triangles.Cleanup();
         var meshes = Triangles.GetMeshes(100, 500);
-        Assert.Same(meshes, Triangles.GetMeshes(500, 100));
+        Assert.Same(meshes, Triangles.GetMeshes(100, 500));
+        // The same cell count laid out the other way is built anew: triangle 250 is at u = 0.5.
+        var turned = Triangles.GetMeshes(500, 100);
+        Assert.NotSame(meshes, turned);
+        Assert.Equal(0.5f, turned[0].uv2[750].x);
         Triangles.Cleanup();
         var rebuilt = Triangles.GetMeshes(500, 100);
-        Assert.NotSame(meshes, rebuilt);
+        Assert.NotSame(turned, rebuilt);
         Object.DestroyImmediate(rebuilt[1]);
         Assert.NotSame(rebuilt, Triangles.GetMeshes(500, 100));
     }
