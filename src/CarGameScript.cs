@@ -55,9 +55,8 @@ public class CarGameScript : MonoBehaviour
     }
 
     void  OnTriggerEnter ( Collider other   ){
-        var validCheckpoint = true;
         // A StartFlag crossing counts only if a checkpoint was hit since the last one.
-        if (other.CompareTag("StartFlag") && hitCheckpoint == validCheckpoint)
+        if (other.CompareTag("StartFlag") && hitCheckpoint)
         {
             // Crossings raise LapCount to 1, 2 and 3. The fourth valid crossing ends the race.
             if (LapCount <= 2)

@@ -15,8 +15,7 @@ public void Start () {
 /// checkpoint hit in between.
 /// </summary>
 public void OnTriggerEnter ( Collider other ) {
-		bool trueboolean = true;
-        if (other.CompareTag("StartFlag") && hitCheckpoint == trueboolean){
+        if (other.CompareTag("StartFlag") && hitCheckpoint){
          if (LapCount <= 2) {
        LapCount++;	
        hitCheckpoint = false;

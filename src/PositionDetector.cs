@@ -20,9 +20,7 @@ public void Start() {
 /// </summary>
 public void OnTriggerEnter ( Collider collision ) {
     
-    bool trueBool = true;
-    
-    if (collision.tag == "AIPos" && typeAI == trueBool) {
+    if (collision.tag == "AIPos" && typeAI) {
         //Find the position counter attached to the ai colliding
         PosCounter theAICounter;
         theAICounter = collision.GetComponent<PosCounter>();
