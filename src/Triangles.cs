@@ -17,18 +17,13 @@ public class Triangles : MonoBehaviour
     [NonSerialized]
     public static int currentWidth = 0;
 
-	static Triangles()
-	{
-		
-	}
-	
 	/// <summary>
 	/// True only if the array exists and has no null entry, so a mesh destroyed or never set forces
 	/// a rebuild.
 	/// </summary>
 	public static bool HasMeshes()
 	{
-		return (null != meshes) && (0 == Array.FindAll(meshes, delegate(Mesh meshSelf) { return (null == meshSelf); }).Length);
+		return (null != meshes) && (0 == Array.FindAll(meshes, delegate(Mesh mesh) { return (null == mesh); }).Length);
 	}
 	
 	public static void Cleanup()
@@ -38,17 +33,14 @@ public class Triangles : MonoBehaviour
 			return;
 		}
 		var index = 0;
-		var array = meshes;
-		while (index < array.Length)
+		while (index < meshes.Length)
 		{
-			var mesh = array[index];
+			var mesh = meshes[index];
+			if (null != mesh)
 			{
-				if (null != mesh)
-				{
-					// DontSave meshes are not unloaded automatically, so they are destroyed here.
-					UnityEngine.Object.DestroyImmediate(mesh);
-					array[index] = null;
-				}
+				// DontSave meshes are not unloaded automatically, so they are destroyed here.
+				UnityEngine.Object.DestroyImmediate(mesh);
+				meshes[index] = null;
 			}
 			++index;
 		}
@@ -74,10 +66,9 @@ public class Triangles : MonoBehaviour
 		meshes = new Mesh[arraySize];
 		int localTriOffset = 0;
 		int i = 0;
-		localTriOffset = 0;
 		while (localTriOffset < triCount)
 		{
-			int localTriCount = Mathf.FloorToInt((float) Mathf.Clamp(triCount - localTriOffset, 0, maxTrisPerMesh));
+			int localTriCount = Mathf.Clamp(triCount - localTriOffset, 0, maxTrisPerMesh);
 			meshes[i] = GetMesh(localTriCount, localTriOffset, totalWidth, totalHeight);
 			++i;
 			localTriOffset += maxTrisPerMesh;
@@ -93,7 +84,6 @@ public class Triangles : MonoBehaviour
 		var uvs = new Vector2[triCount * 3];
 		var uv2 = new Vector2[triCount * 3];
 		var tris = new int[triCount * 3];
-		float extraSize = 0.0075f;
 		for (int t = 0; t < triCount; ++t)
 		{
 			var index = t * 3;

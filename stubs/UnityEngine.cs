@@ -255,7 +255,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int CeilToInt(float f) { return (int) Math.Ceiling(f); }
-        public static int FloorToInt(float f) { return (int) Math.Floor(f); }
         public static int Clamp(int value, int min, int max) { return Math.Min(Math.Max(value, min), max); }
     }
 
