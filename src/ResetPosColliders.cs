@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class ResetPosColliders : MonoBehaviour {
-// A pointer for the cars arrDetectors
+// The position detectors that the player's pass turns back on
 public GameObject[] arDetectors;
 
 public void Start() {
@@ -15,8 +15,8 @@ public void Start() {
 public void OnTriggerEnter ( Collider collision ) {
 	// The triggering collider's parent must be named "Player".
 	if (collision.transform.parent.gameObject.name == "Player") {
-		foreach (GameObject ua in arDetectors) {
-			ua.active = true;
+		foreach (GameObject detector in arDetectors) {
+			detector.active = true;
 		}
 	} 
 }

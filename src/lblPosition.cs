@@ -38,8 +38,8 @@ public void Update() {
     
     int[] aiPos = new int[] {aiPos1, aiPos2, aiPos3, aiPos4, aiPos5}; 
     pCounter = 1;
-    foreach (int g in aiPos) {
-        if (g > carPos) {
+    foreach (int aiCarPos in aiPos) {
+        if (aiCarPos > carPos) {
             pCounter++;
         }
     }
