@@ -1,8 +1,6 @@
 [System.Serializable]
 public class DisplayMoney : UnityEngine.MonoBehaviour {
     public int mStore;
-    public DisplayMoney() {
-    }
     public virtual void Start() {
     }
     public virtual void Update() {
@@ -12,7 +10,5 @@ public class DisplayMoney : UnityEngine.MonoBehaviour {
         // A missing "Money" key reads as 0, so the label shows 0 before any save.
         mStore = UnityEngine.PlayerPrefs.GetInt("Money");
         label.text = mStore.ToString();
-    }
-    public virtual void Main() {
     }
 }
